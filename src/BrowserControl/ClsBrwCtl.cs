@@ -1,0 +1,104 @@
+using System.Windows.Forms;
+
+namespace BrowserControl
+{/// <summary>
+ /// ブラウザをコントロールするクラス
+ /// </summary>
+    public class ClsBrwCtl
+    {
+        /// <summary>
+        /// WebBrowser
+        /// </summary>
+        private WebBrowser g_wbBrow = new WebBrowser();
+
+        /// <summary>
+        /// 中断フラグ
+        /// </summary>
+        private bool m_bFlgStop = false;
+
+        public WebBrowser SetGecko
+        {
+            set { 
+                g_wbBrow = value;
+                m_bFlgStop = false;
+            }
+        }
+
+        /// <summary>
+        /// 処理の中断
+        /// </summary>
+        public bool StopFlg
+        {
+            get { return m_bFlgStop; }
+            set { m_bFlgStop=value; }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="Gc"></param>
+        public ClsBrwCtl(WebBrowser Gc)
+        {
+            g_wbBrow = Gc;
+            m_bFlgStop = false;
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public ClsBrwCtl()
+        {
+            m_bFlgStop = false;
+        }
+
+        /// <summary>
+        /// Selectタグの選択項目を取得
+        /// </summary>
+        /// <param name="GkDoc"></param>
+        /// <param name="strName"></param>
+        /// <returns></returns>
+        public string GetSelectTagValue(HtmlDocument GkDoc, string strName)
+        {
+            HtmlElementCollection Elements = GkDoc.GetElementsByTagName("select").GetElementsByName(strName)[0].GetElementsByTagName("option");
+            foreach (HtmlElement element in Elements)
+            {
+                int count = Elements.Count;
+                for (int i = 0; i < count; i++)
+                {
+                    bool bSelected = bool.Parse(element.GetAttribute("selected"));
+                    if (bSelected)
+                    {
+                        string selValue = element.GetAttribute("value");
+                        return selValue;
+                    }
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// ブラウザが読み込みを完了するまで待機
+        /// </summary>
+        public bool WaitBrowser()
+        {
+            while (g_wbBrow.IsBusy || g_wbBrow.ReadyState != WebBrowserReadyState.Complete)
+            {
+                //データ待機
+                Application.DoEvents();
+
+                //中断
+                if (m_bFlgStop == true) {
+                    break;
+                }
+
+            }
+
+            //中断時は、falseを帰す
+            if (m_bFlgStop == true) {
+                return false;
+            }
+
+            return true;
+        }
+    }
+}
