@@ -76,7 +76,7 @@ namespace AucRecycleCyrivel
             bool bRet;
 
             TiniFile objOut = new TiniFile();
-            objOut = iniFile;
+            objOut = iniFile.Clone();
             objOut.strPass = EncryptString(iniFile.strPass,iniFile.strUser);
 
            FileStream fs = null;

@@ -1,0 +1,43 @@
+using System.Windows.Forms;
+
+namespace AucRecycleCyrivel
+{
+    /// <summary>
+    /// 再出品前の確認画面
+    /// OKで再出品、キャンセルでこの行を飛ばします
+    /// </summary>
+    public partial class frmOoutputSubmit : Form
+    {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="heTable">確認ページの表</param>
+        public frmOoutputSubmit(HtmlElement heTable)
+        {
+            InitializeComponent();
+            SetTable(heTable);
+        }
+
+        /// <summary>
+        /// 表の行ごとに、セルを横に並べて表示
+        /// </summary>
+        /// <param name="heTable"></param>
+        private void SetTable(HtmlElement heTable)
+        {
+            foreach (HtmlElement heRow in heTable.GetElementsByTagName("tr"))
+            {
+                HtmlElementCollection hcCells = heRow.GetElementsByTagName("td");
+                if (hcCells.Count == 0) continue;
+                while (dgvCheck.ColumnCount < hcCells.Count)
+                {
+                    dgvCheck.Columns.Add("ColCell" + dgvCheck.ColumnCount, "");
+                }
+                int iRow = dgvCheck.Rows.Add();
+                for (int i = 0; i < hcCells.Count; i++)
+                {
+                    dgvCheck.Rows[iRow].Cells[i].Value = hcCells[i].InnerText;
+                }
+            }
+        }
+    }
+}
