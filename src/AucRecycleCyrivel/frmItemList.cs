@@ -483,7 +483,7 @@ namespace AucRecycleCyrivel
             // Mobapay-only, 11 URL.
             dbRow.Cells[1].Value = iNumCnt;
             dbRow.Cells[2].Value = TmpData.sTitle;
-            dbRow.Cells[3].Value = TmpData.iPrice;
+            dbRow.Cells[3].Value = TmpData.iPrice.ToString();//編集後の値と同じく文字列で
             // -1 marks a missing buy-now field, and it is shown as an empty cell. 0 is a real
             // price and is kept.
             if(TmpData.iJustPrice >= 0)

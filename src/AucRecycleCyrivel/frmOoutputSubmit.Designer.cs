@@ -47,7 +47,6 @@ namespace AucRecycleCyrivel
             this.dgvCheck.Name = "dgvCheck";
             this.dgvCheck.ReadOnly = true;
             this.dgvCheck.RowHeadersVisible = false;
-            this.dgvCheck.RowTemplate.Height = 21;
             this.dgvCheck.Size = new System.Drawing.Size(464, 281);
             this.dgvCheck.TabIndex = 0;
             // 

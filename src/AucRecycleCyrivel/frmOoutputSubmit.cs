@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 
 namespace AucRecycleCyrivel
@@ -32,11 +33,7 @@ namespace AucRecycleCyrivel
                 {
                     dgvCheck.Columns.Add("ColCell" + dgvCheck.ColumnCount, "");
                 }
-                int iRow = dgvCheck.Rows.Add();
-                for (int i = 0; i < hcCells.Count; i++)
-                {
-                    dgvCheck.Rows[iRow].Cells[i].Value = hcCells[i].InnerText;
-                }
+                dgvCheck.Rows.Add(hcCells.Cast<HtmlElement>().Select(heCell => heCell.InnerText).ToArray());
             }
         }
     }

@@ -89,9 +89,23 @@ namespace Mono.WebKit
                 return;
             }
             if (m_docPage != null && m_docPage.RunScript(url.Substring("javascript:".Length))) return;
+            Reload();
+        }
+
+        /// <summary>
+        /// Mono の WebBrowser は再描画(Control.Refresh)のたびにここを呼ぶので、ページは取り直さず
+        /// 今のページの読み込み完了だけを知らせます
+        /// </summary>
+        public void Reload(ReloadOption option)
+        {
             string strUrl = m_docPage == null ? "about:blank" : m_docPage.Url;
             LoadStarted?.Invoke(this, new LoadStartedEventArgs(strUrl, ""));
             Loaded(strUrl);
+        }
+
+        public void Reload()
+        {
+            Reload(ReloadOption.None);
         }
 
         public void Go(string url, LoadFlags flags) => throw new NotSupportedException();
@@ -100,8 +114,6 @@ namespace Mono.WebKit
         public bool Back() => throw new NotSupportedException();
         public bool Forward() => throw new NotSupportedException();
         public void Home() => throw new NotSupportedException();
-        public void Reload() => throw new NotSupportedException();
-        public void Reload(ReloadOption option) => throw new NotSupportedException();
         public void Stop() => throw new NotSupportedException();
         public bool CanGoBack => throw new NotSupportedException();
         public bool CanGoForward => throw new NotSupportedException();
