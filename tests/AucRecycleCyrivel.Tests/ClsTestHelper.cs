@@ -34,6 +34,14 @@ namespace AucRecycleCyrivel.Tests
         }
 
         /// <summary>
+        /// 開いているフォームをすべて閉じます(テストの後始末)
+        /// </summary>
+        public static void CloseForms()
+        {
+            foreach (Form frm in Application.OpenForms.Cast<Form>().ToList()) frm.Close();
+        }
+
+        /// <summary>
         /// 非公開のフィールド(フォームのコントロールなど)
         /// </summary>
         public static T Field<T>(object obj, string strName)

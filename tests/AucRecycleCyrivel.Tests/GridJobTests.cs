@@ -11,14 +11,9 @@ namespace AucRecycleCyrivel.Tests
     /// </summary>
     public class GridJobTests : IDisposable
     {
-        public GridJobTests()
-        {
-            ClsTestHelper.UseBrowserStub();
-        }
-
         public void Dispose()
         {
-            foreach (Form frm in Application.OpenForms.Cast<Form>().ToList()) frm.Close();
+            ClsTestHelper.CloseForms();
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace AucRecycleCyrivel.Tests
 
         public void Dispose()
         {
-            foreach (Form frm in Application.OpenForms.Cast<Form>().ToList()) frm.Close();
+            ClsTestHelper.CloseForms();
             m_clSite.Stop();
         }
 
