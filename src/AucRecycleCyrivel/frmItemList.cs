@@ -420,6 +420,8 @@ namespace AucRecycleCyrivel
             GkClass.Navigate(strurl);
             if (!g_cBrwCtl.WaitBrowser())
             {
+                bBrw.Close();
+                bBrw.Dispose();
                 return false;
             }
             var HtmlData = GkClass.Document;
@@ -434,6 +436,8 @@ namespace AucRecycleCyrivel
                 // item page is opened in the visible browser so the user can log in again.
                 System.Windows.Forms.MessageBox.Show("ログインし直してください");
                 this.BrwRecycle.Navigate(strurl);
+                bBrw.Close();
+                bBrw.Dispose();
                 return false;
             }
             TmpData.iPrice = Int32.Parse(HtmlEle.GetAttribute("value"));
@@ -585,9 +589,15 @@ namespace AucRecycleCyrivel
             var GkClass = bBrw.GData;
             g_cBrwCtl.SetGecko = GkClass;
             GkClass.Navigate("http://www.cyrivel.jp/_my2");
-            // If the account page fails to load, the method returns with the import button still
-            // disabled.
-            if (!g_cBrwCtl.WaitBrowser()) return;
+            // If the account page fails to load, the hidden browser is closed and the import button
+            // is enabled again before the method returns.
+            if (!g_cBrwCtl.WaitBrowser())
+            {
+                bBrw.Close();
+                bBrw.Dispose();
+                btnImport.Enabled = true;
+                return;
+            }
 
             // The grid is cleared only after the account page has loaded, so a failed load keeps
             // the old rows.

@@ -53,7 +53,7 @@ namespace JavaScriptClass
         /// <returns></returns>
         public static string ClickFromName(string strName, int iNum)
         {
-            string strJS = "javascript:void(document.getElementByID('";
+            string strJS = "javascript:void(document.getElementById('";
             strJS += strName ;
             strJS += "').click())";
 
