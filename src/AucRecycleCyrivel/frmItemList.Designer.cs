@@ -42,7 +42,7 @@ namespace AucRecycleCyrivel
         private CheckBox chkDataCheck;
         private WebBrowser BrwRecycle;
         private ContextMenuStrip contMenuMobapay;
-        private ToolStripMenuItem tStrinpCyrivelOK;
+        private ToolStripMenuItem tStripCyrivelOK;
         private ToolStripComboBox tStripCyrivelText;
 
         private DataGridViewCheckBoxColumn ColOutputChk;
@@ -116,7 +116,7 @@ namespace AucRecycleCyrivel
             this.ColMoba = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.contMenuMobapay = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tStripCyrivelText = new System.Windows.Forms.ToolStripComboBox();
-            this.tStrinpCyrivelOK = new System.Windows.Forms.ToolStripMenuItem();
+            this.tStripCyrivelOK = new System.Windows.Forms.ToolStripMenuItem();
             this.ColUrl = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BrwRecycle = new System.Windows.Forms.WebBrowser();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -446,7 +446,7 @@ namespace AucRecycleCyrivel
             // 
             this.contMenuMobapay.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tStripCyrivelText,
-            this.tStrinpCyrivelOK});
+            this.tStripCyrivelOK});
             this.contMenuMobapay.Name = "contMenuMobapay";
             this.contMenuMobapay.ShowCheckMargin = true;
             this.contMenuMobapay.Size = new System.Drawing.Size(283, 56);
@@ -457,12 +457,12 @@ namespace AucRecycleCyrivel
             this.tStripCyrivelText.Name = "tStripCyrivelText";
             this.tStripCyrivelText.Size = new System.Drawing.Size(200, 26);
             // 
-            // tStrinpCyrivelOK
+            // tStripCyrivelOK
             // 
-            this.tStrinpCyrivelOK.Name = "tStrinpCyrivelOK";
-            this.tStrinpCyrivelOK.Size = new System.Drawing.Size(282, 22);
-            this.tStrinpCyrivelOK.Text = "変更を確定";
-            this.tStrinpCyrivelOK.Click += new System.EventHandler(this.tStrinpCyrivelOK_Click);
+            this.tStripCyrivelOK.Name = "tStripCyrivelOK";
+            this.tStripCyrivelOK.Size = new System.Drawing.Size(282, 22);
+            this.tStripCyrivelOK.Text = "変更を確定";
+            this.tStripCyrivelOK.Click += new System.EventHandler(this.tStripCyrivelOK_Click);
             // 
             // ColUrl
             // 

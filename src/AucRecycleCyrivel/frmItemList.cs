@@ -176,7 +176,7 @@ namespace AucRecycleCyrivel
                     // submit, and any other result marks this row as cancelled.
                     if (ir[0].InnerText == "商品名" && !ir[0].InnerText.Contains("再出品内容を確認"))
                     {
-                        frmOoutputSubmit fof = new frmOoutputSubmit(tl);
+                        frmOutputSubmit fof = new frmOutputSubmit(tl);
                         var ret = fof.ShowDialog(this);
                         fof = null;
                         if (ret == DialogResult.OK) { errR = ClsErrConst.ERRNUM.ERR_NOTHING; break; }
@@ -500,7 +500,7 @@ namespace AucRecycleCyrivel
             }
 
             DGCInput = (DataGridViewComboBoxCell)dbRow.Cells[5];
-            AddComoItemDate(ref DGCInput);
+            AddComboItemDate(ref DGCInput);
             DGCInput.Value = TmpData.iEnddt;
             DGCInput = (DataGridViewComboBoxCell)dbRow.Cells[6];
             AddComboItemTime(ref DGCInput);
@@ -644,7 +644,7 @@ namespace AucRecycleCyrivel
         /// コンボボックスのアイテム
         /// </summary>
         /// <param name="cb"></param>
-        private void AssComboItemDelay(ref ComboBox cb)
+        private void AddComboItemDelay(ref ComboBox cb)
         {
             cb.Items.Clear();
             cb.ValueMember = "Value";
@@ -665,7 +665,7 @@ namespace AucRecycleCyrivel
         /// 終了日繰り返し処理
         /// </summary>
         /// <param name="Dc"></param>
-        private void AddComoItemDate(ref DataGridViewComboBoxCell Dc)
+        private void AddComboItemDate(ref DataGridViewComboBoxCell Dc)
         {
             Dc.Items.Clear();
             Dc.ValueMember = "Value";
@@ -853,7 +853,7 @@ namespace AucRecycleCyrivel
         {
 
             //待ち時間設定
-            AssComboItemDelay(ref CombDelay);
+            AddComboItemDelay(ref CombDelay);
             tStripUseDiscountText.SelectedIndex = 0;
 
             AddComboItemDate(ref tStripEndDateText);
@@ -1119,7 +1119,7 @@ namespace AucRecycleCyrivel
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void tStrinpCyrivelOK_Click(object sender, EventArgs e)
+        private void tStripCyrivelOK_Click(object sender, EventArgs e)
         {
             int iCount = dbvItmList.Rows.Count;
             DataGridViewCheckBoxCell Tmp = new DataGridViewCheckBoxCell();

@@ -102,7 +102,7 @@ namespace AucRecycleCyrivel.Tests
             DataGridViewRow dbRow = new DataGridViewRow();
             dbRow.CreateCells(dgv);
             object[] oValues = { false, iNum, "商品" + iNum, iPrice.ToString(), strJust, iDate, iTime, null, 0, iRetry, bMoba, "http://www.cyrivel.jp/_ia_r?i=" + iNum };
-            string[] strFill = { null, null, null, null, null, "AddComoItemDate", "AddComboItemTime", null, "AddComboDiscount", "AddComboRetry" };
+            string[] strFill = { null, null, null, null, null, "AddComboItemDate", "AddComboItemTime", null, "AddComboDiscount", "AddComboRetry" };
             for (int i = 0; i < oValues.Length; i++)
             {
                 if (i < strFill.Length && strFill[i] != null)
@@ -117,7 +117,7 @@ namespace AucRecycleCyrivel.Tests
     }
 
     /// <summary>
-    /// コードが開くダイアログ(MessageBox、確認画面 frmOoutputSubmit)にテストが答えます
+    /// コードが開くダイアログ(MessageBox、確認画面 frmOutputSubmit)にテストが答えます
     /// </summary>
     internal sealed class ClsDialogAnswerer : IDisposable
     {
@@ -145,7 +145,7 @@ namespace AucRecycleCyrivel.Tests
             {
                 foreach (Form frm in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                 {
-                    if (frm is frmOoutputSubmit)
+                    if (frm is frmOutputSubmit)
                     {
                         DataGridView dgv = (DataGridView)frm.Controls.Find("dgvCheck", true)[0];
                         Confirmed.Add(dgv.Rows[0].Cells[0].Value + ":" + dgv.Rows[0].Cells[1].Value);

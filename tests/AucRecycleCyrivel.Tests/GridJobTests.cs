@@ -80,11 +80,11 @@ namespace AucRecycleCyrivel.Tests
             Menu(frList, "tStripEndDateText", 4, "tStripEndDateOK");
             Menu(frList, "tStripEndTimeText", 9, "tStripEndTimeOK");
             Menu(frList, "tStripRetryText", 3, "tStripRetryOK");
-            Menu(frList, "tStripCyrivelText", 0, "tStrinpCyrivelOK");
+            Menu(frList, "tStripCyrivelText", 0, "tStripCyrivelOK");
 
             Assert.Equal(new object[] { "2500", 7, 9, 3, true }, new[] { 3, 5, 6, 9, 10 }.Select(i => dgv.Rows[0].Cells[i].Value));
             Assert.Equal(new object[] { "800", 3, 9, 0, false }, new[] { 3, 5, 6, 9, 10 }.Select(i => dgv.Rows[1].Cells[i].Value));
-            Menu(frList, "tStripCyrivelText", 1, "tStrinpCyrivelOK");
+            Menu(frList, "tStripCyrivelText", 1, "tStripCyrivelOK");
             Assert.Equal(false, dgv.Rows[0].Cells[10].Value);
         }
 

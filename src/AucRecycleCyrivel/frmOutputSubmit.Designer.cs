@@ -1,6 +1,6 @@
 namespace AucRecycleCyrivel
 {
-    partial class frmOoutputSubmit
+    partial class frmOutputSubmit
     {
         /// <summary>
         /// 必要なデザイナー変数です。
@@ -82,7 +82,7 @@ namespace AucRecycleCyrivel
             this.btnCancel.Text = "キャンセル";
             this.btnCancel.UseVisualStyleBackColor = true;
             // 
-            // frmOoutputSubmit
+            // frmOutputSubmit
             // 
             this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -91,7 +91,7 @@ namespace AucRecycleCyrivel
             this.ClientSize = new System.Drawing.Size(464, 316);
             this.Controls.Add(this.dgvCheck);
             this.Controls.Add(this.panel1);
-            this.Name = "frmOoutputSubmit";
+            this.Name = "frmOutputSubmit";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "再出品内容の確認";
             ((System.ComponentModel.ISupportInitialize)(this.dgvCheck)).EndInit();

@@ -7,13 +7,13 @@ namespace AucRecycleCyrivel
     /// 再出品前の確認画面
     /// OKで再出品、キャンセルでこの行を飛ばします
     /// </summary>
-    public partial class frmOoutputSubmit : Form
+    public partial class frmOutputSubmit : Form
     {
         /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="heTable">確認ページの表</param>
-        public frmOoutputSubmit(HtmlElement heTable)
+        public frmOutputSubmit(HtmlElement heTable)
         {
             InitializeComponent();
             SetTable(heTable);
