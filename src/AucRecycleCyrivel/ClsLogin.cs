@@ -38,7 +38,7 @@ namespace AucRecycleCyrivel
         {
             m_frBrw = frBrw;
             m_webBr = m_frBrw.Browser;
-            m_clBrwCtrl.SetGecko = m_webBr;
+            m_clBrwCtrl.SetBrowser = m_webBr;
             m_stInit = stIni;
         }
        

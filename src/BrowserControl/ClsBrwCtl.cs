@@ -16,7 +16,7 @@ namespace BrowserControl
         /// </summary>
         private bool m_bFlgStop = false;
 
-        public WebBrowser SetGecko
+        public WebBrowser SetBrowser
         {
             set { 
                 g_wbBrow = value;
@@ -36,10 +36,10 @@ namespace BrowserControl
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        /// <param name="Gc"></param>
-        public ClsBrwCtl(WebBrowser Gc)
+        /// <param name="wbBrowser"></param>
+        public ClsBrwCtl(WebBrowser wbBrowser)
         {
-            g_wbBrow = Gc;
+            g_wbBrow = wbBrowser;
             m_bFlgStop = false;
         }
 
@@ -54,12 +54,12 @@ namespace BrowserControl
         /// <summary>
         /// Selectタグの選択項目を取得
         /// </summary>
-        /// <param name="GkDoc"></param>
+        /// <param name="htmlDoc"></param>
         /// <param name="strName"></param>
         /// <returns></returns>
-        public string GetSelectTagValue(HtmlDocument GkDoc, string strName)
+        public string GetSelectTagValue(HtmlDocument htmlDoc, string strName)
         {
-            HtmlElementCollection Elements = GkDoc.GetElementsByTagName("select").GetElementsByName(strName)[0].GetElementsByTagName("option");
+            HtmlElementCollection Elements = htmlDoc.GetElementsByTagName("select").GetElementsByName(strName)[0].GetElementsByTagName("option");
             foreach (HtmlElement element in Elements)
             {
                 int count = Elements.Count;

@@ -9,8 +9,8 @@ namespace BrowserControl
         /// Until Load runs, this returns a separate WebBrowser that is not on the form; only after
         /// Load does it return the docked GWebData.
         /// </summary>
-        public System.Windows.Forms.WebBrowser GData { get { return this.g_Gecko; } set { this.g_Gecko = value; } }
-        private System.Windows.Forms.WebBrowser g_Gecko = new System.Windows.Forms.WebBrowser();
+        public System.Windows.Forms.WebBrowser Browser { get { return this.g_wbBrowser; } set { this.g_wbBrowser = value; } }
+        private System.Windows.Forms.WebBrowser g_wbBrowser = new System.Windows.Forms.WebBrowser();
         public frmHiddenBrowser()
         {
             InitializeComponent();
@@ -18,9 +18,9 @@ namespace BrowserControl
 
         private void frmHiddenBrowser_Load(object sender, EventArgs e)
         {
-            // Replaces the initial unparented browser with the designer's docked control, so GData
+            // Replaces the initial unparented browser with the designer's docked control, so Browser
             // reaches the page this form hosts.
-            g_Gecko = this.GWebData;
+            g_wbBrowser = this.GWebData;
         }
     }
 }

@@ -6,14 +6,14 @@ namespace ComboBoxItm
     public class ClsComboItem
     {
         /// <summary>
-        /// PrivateVal
+        /// 値
         /// </summary>
-        private int mValue;
+        private int m_iValue;
 
         /// <summary>
-        /// PrivateVal
+        /// 表示名
         /// </summary>
-        private string dispNm;
+        private string m_strDisplayName;
 
         /// <summary>
         /// コンストラクタ
@@ -22,22 +22,22 @@ namespace ComboBoxItm
         /// <param name="strD"></param>
         public ClsComboItem(int iV, string strD)
         {
-            mValue = iV;
-            dispNm = strD;
+            m_iValue = iV;
+            m_strDisplayName = strD;
 
           
         }
 
         public int Value
         {
-            get { return mValue; }
-            set { mValue = value; }
+            get { return m_iValue; }
+            set { m_iValue = value; }
         }
 
         public string DisplayName
         {
-            get { return dispNm; }
-            set { dispNm = value; }
+            get { return m_strDisplayName; }
+            set { m_strDisplayName = value; }
         }
 
     }

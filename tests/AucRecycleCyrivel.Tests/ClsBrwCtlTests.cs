@@ -17,14 +17,14 @@ namespace AucRecycleCyrivel.Tests
             frmHiddenBrowser bBrw = new frmHiddenBrowser();
             bBrw.Show();
             bBrw.Visible = false;
-            ClsBrwCtl clBrwCtl = new ClsBrwCtl(bBrw.GData);
+            ClsBrwCtl clBrwCtl = new ClsBrwCtl(bBrw.Browser);
 
-            bBrw.GData.Navigate(new Uri(Path.Combine(ClsTestHelper.g_strDir, "data", "select.html")).AbsoluteUri);
+            bBrw.Browser.Navigate(new Uri(Path.Combine(ClsTestHelper.g_strDir, "data", "select.html")).AbsoluteUri);
 
             Assert.True(clBrwCtl.WaitBrowser());
-            Assert.Equal("9", clBrwCtl.GetSelectTagValue(bBrw.GData.Document, "hour"));
+            Assert.Equal("9", clBrwCtl.GetSelectTagValue(bBrw.Browser.Document, "hour"));
             // selected の無い select は最初の選択肢
-            Assert.Equal("3", clBrwCtl.GetSelectTagValue(bBrw.GData.Document, "period"));
+            Assert.Equal("3", clBrwCtl.GetSelectTagValue(bBrw.Browser.Document, "period"));
             bBrw.Close();
         }
 
