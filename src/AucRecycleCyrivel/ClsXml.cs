@@ -37,7 +37,7 @@ namespace AucRecycleCyrivel
 
             XmlSerializer serializer = new XmlSerializer(typeof(TiniFile));
             FileStream fs = null;
-            TiniFile objIn = new TiniFile();
+            TiniFile objIn;
 
             try
             {
@@ -75,8 +75,7 @@ namespace AucRecycleCyrivel
         {
             bool bRet;
 
-            TiniFile objOut = new TiniFile();
-            objOut = iniFile.Clone();
+            TiniFile objOut = iniFile.Clone();
             objOut.strPass = EncryptString(iniFile.strPass,iniFile.strUser);
 
            FileStream fs = null;
@@ -119,7 +118,7 @@ namespace AucRecycleCyrivel
             aesManaged.IV = iv;
 
             // 暗号化対象文字列をByteに変換
-            var sourceBytes = System.Text.Encoding.UTF8.GetBytes(sourceString);
+            var sourceBytes = Encoding.UTF8.GetBytes(sourceString);
 
             // 暗号化
             var encryptor = aesManaged.CreateEncryptor();
@@ -127,7 +126,7 @@ namespace AucRecycleCyrivel
             encryptor.Dispose();
 
             // 暗号化済みByte配列をBase64文字列に変換
-            var encryptedString = System.Convert.ToBase64String(encryptBytes);
+            var encryptedString = Convert.ToBase64String(encryptBytes);
 
             return encryptedString;
         }
@@ -151,14 +150,14 @@ namespace AucRecycleCyrivel
             aesManaged.IV = iv;
 
             // 暗号化文字列をByteに変換
-            var sourceBytes = System.Convert.FromBase64String(sourceString);
+            var sourceBytes = Convert.FromBase64String(sourceString);
 
             // 復号化
             var decryptor = aesManaged.CreateDecryptor();
             var decryptBytes = decryptor.TransformFinalBlock(sourceBytes, 0, sourceBytes.Length);
             decryptor.Dispose();
 
-            var decryptedString = System.Text.Encoding.UTF8.GetString(decryptBytes);
+            var decryptedString = Encoding.UTF8.GetString(decryptBytes);
 
             return decryptedString;
         }
@@ -174,7 +173,7 @@ namespace AucRecycleCyrivel
         private static void GenerateKeyFromPassword(string password, int keySize, out byte[] key, int blockSize, out byte[] iv)
         {
             //ハードコーディングだめ
-            var salt = System.Text.Encoding.UTF8.GetBytes("本当はハードコーディングしちゃだめよ");
+            var salt = Encoding.UTF8.GetBytes("本当はハードコーディングしちゃだめよ");
 
             var deriveBytes = new Rfc2898DeriveBytes(password, salt);
             deriveBytes.IterationCount = 999;

@@ -41,7 +41,7 @@ namespace AucRecycleCyrivel
 
         //フィールド
         private int g_iWaitTime = 0;                                        //待ち時間
-        BrowserControl.ClsBrwCtl g_cBrwCtl = new BrowserControl.ClsBrwCtl();
+        ClsBrwCtl g_cBrwCtl = new ClsBrwCtl();
         private bool g_bWait;                                               //待ち判定
         private bool g_Cancel;                                                                              //キャンセルフラグ（trueのとき出力をやめる）
         private string g_tStripPriceTxt = "";
@@ -157,7 +157,7 @@ namespace AucRecycleCyrivel
         /// <param name="dataGridViewRow"></param>
         /// <param name="brwRecycle"></param>
         /// <returns></returns>
-        private ClsErrConst.ERRNUM OutPutItemCheckPage(System.Windows.Forms.DataGridViewRow dataGridViewRow, System.Windows.Forms.WebBrowser BrwRecycle)
+        private ClsErrConst.ERRNUM OutPutItemCheckPage(DataGridViewRow dataGridViewRow, WebBrowser BrwRecycle)
         {
             // When data checking is turned off, the confirmation dialog is skipped and the row
             // goes straight to submit.
@@ -178,7 +178,6 @@ namespace AucRecycleCyrivel
                     {
                         frmOutputSubmit fof = new frmOutputSubmit(tl);
                         var ret = fof.ShowDialog(this);
-                        fof = null;
                         if (ret == DialogResult.OK) { errR = ClsErrConst.ERRNUM.ERR_NOTHING; break; }
                         else { errR = ClsErrConst.ERRNUM.ERR_CANCEL; break; }
                     }
@@ -200,7 +199,7 @@ namespace AucRecycleCyrivel
                     // fully accepted before the next one is opened.
                     BrwRecycle.Document.Forms[2].InvokeMember("submit");
 
-                    while (1 == 1)
+                    while (true)
                     {
                         if (!g_cBrwCtl.WaitBrowser())
                         {
@@ -228,12 +227,12 @@ namespace AucRecycleCyrivel
         #region 再出品ボタンを押した後
         //---------------------------------------------------------------------
         //出品関数
-        private ClsErrConst.ERRNUM OutPutItem(System.Windows.Forms.DataGridViewRow dbvR, System.Windows.Forms.WebBrowser wbBrw)
+        private ClsErrConst.ERRNUM OutPutItem(DataGridViewRow dbvR, WebBrowser wbBrw)
         {
-            System.Windows.Forms.HtmlDocument Htm = wbBrw.Document;
-            System.Windows.Forms.HtmlElementCollection HtmlTgName;
-            System.Windows.Forms.HtmlElement HtmlEle;
-            var errR = AucRecycleCyrivel.ClsErrConst.ERRNUM.ERR_NOTHING;
+            HtmlDocument Htm = wbBrw.Document;
+            HtmlElementCollection HtmlTgName;
+            HtmlElement HtmlEle;
+            var errR = ClsErrConst.ERRNUM.ERR_NOTHING;
             int iMax, iSelect, iHourCnt;
             string sRetStr;
             bool bFlg, bUseDisCountStat;
@@ -311,7 +310,7 @@ namespace AucRecycleCyrivel
             if (bFlg)//=true
             {
                 errR = ClsErrConst.ERRNUM.ERR_NOTHING;
-                foreach (System.Windows.Forms.HtmlElement i in Htm.GetElementsByTagName("input"))
+                foreach (HtmlElement i in Htm.GetElementsByTagName("input"))
                 {
                     if (i.GetAttribute("type") == "submit" && i.GetAttribute("value").Contains(ClsCONST.STR_OUTPUT))
                     {
@@ -327,18 +326,18 @@ namespace AucRecycleCyrivel
                 {
                     if (!g_cBrwCtl.WaitBrowser())
                     {
-                        errR = AucRecycleCyrivel.ClsErrConst.ERRNUM.ERR_COM;
+                        errR = ClsErrConst.ERRNUM.ERR_COM;
                         break;
                     }
                     Application.DoEvents();
                     if (g_cBrwCtl.StopFlg == true)
                     {
-                        errR = AucRecycleCyrivel.ClsErrConst.ERRNUM.ERR_COM;
+                        errR = ClsErrConst.ERRNUM.ERR_COM;
                         return errR;
                     }
                 }
             }
-            else errR = AucRecycleCyrivel.ClsErrConst.ERRNUM.ERR_COM;
+            else errR = ClsErrConst.ERRNUM.ERR_COM;
             return errR;
 
         }
@@ -351,12 +350,10 @@ namespace AucRecycleCyrivel
         {
             //表示行番号の数を取得
             int iCount = dbvItmList.Rows.Count;
-            DataGridViewCheckBoxCell Tmp = new DataGridViewCheckBoxCell();
 
             for (int i = 0; i < iCount; i++)
             {
-                Tmp = (DataGridViewCheckBoxCell)dbvItmList.Rows[i].Cells[0];
-                Tmp.Value = chkAll.Checked;
+                dbvItmList.Rows[i].Cells[0].Value = chkAll.Checked;
             }
         }
 
@@ -367,10 +364,10 @@ namespace AucRecycleCyrivel
         /// <param name="strName"></param>
         /// <param name="wbBrw"></param>
         /// <returns></returns>
-        private bool AddIDSubmit(string strName, ref System.Windows.Forms.WebBrowser wbBrw)
+        private bool AddIDSubmit(string strName, ref WebBrowser wbBrw)
         {
-            System.Windows.Forms.HtmlElementCollection iList = wbBrw.Document.GetElementsByTagName("input");
-            foreach (System.Windows.Forms.HtmlElement hElem in iList)
+            HtmlElementCollection iList = wbBrw.Document.GetElementsByTagName("input");
+            foreach (HtmlElement hElem in iList)
             {
                 if (hElem.GetAttribute("value").Contains(ClsCONST.STR_OUTPUT) && hElem.GetAttribute("name") != strName)
                 {
@@ -394,7 +391,7 @@ namespace AucRecycleCyrivel
             //出品商品URLからデータ取得
             //取得データを項目に
             //項目をレコード化
-            BrowserControl.frmHiddenBrowser bBrw = new BrowserControl.frmHiddenBrowser();
+            frmHiddenBrowser bBrw = new frmHiddenBrowser();
             TAucData TmpData;
             TmpData.iNumber = 0;
             TmpData.sURL = strurl;
@@ -409,8 +406,8 @@ namespace AucRecycleCyrivel
 
 
             // Rows.Add()だけでは中に入れられないため
-            System.Windows.Forms.DataGridViewRow dbRow = new DataGridViewRow();
-            System.Windows.Forms.DataGridViewComboBoxCell DGCInput;
+            DataGridViewRow dbRow = new DataGridViewRow();
+            DataGridViewComboBoxCell DGCInput;
 
             bBrw.Visible = false;
             bBrw.Show();
@@ -434,7 +431,7 @@ namespace AucRecycleCyrivel
             {
                 // A missing price field is taken to mean the session is no longer logged in. The
                 // item page is opened in the visible browser so the user can log in again.
-                System.Windows.Forms.MessageBox.Show("ログインし直してください");
+                MessageBox.Show("ログインし直してください");
                 this.BrwRecycle.Navigate(strurl);
                 bBrw.Close();
                 bBrw.Dispose();
@@ -549,12 +546,12 @@ namespace AucRecycleCyrivel
         /// <returns></returns>
         private string GetItemTitle(string strItmNum, WebBrowser wbBrw)
         {
-            System.Windows.Forms.HtmlElementCollection hTemp;
+            HtmlElementCollection hTemp;
             var strCheck = ClsCONST.HTTPPARTS_AUCTION_ITEMLINK + strItmNum;
             //タイトル取得
             hTemp = wbBrw.Document.GetElementsByTagName("a");
 
-            foreach (System.Windows.Forms.HtmlElement hLink in hTemp)
+            foreach (HtmlElement hLink in hTemp)
             {
                 var strTemp = hLink.GetAttribute("href");
                 // The link whose href contains "_i?i=" plus the number supplies the title. If no
@@ -576,7 +573,7 @@ namespace AucRecycleCyrivel
             string strItmTitle;
             int iNumCnt = 1;
 
-            BrowserControl.frmHiddenBrowser bBrw = new BrowserControl.frmHiddenBrowser();
+            frmHiddenBrowser bBrw = new frmHiddenBrowser();
 
             //全チェックを解除
             chkAll.Checked = false;
@@ -584,7 +581,7 @@ namespace AucRecycleCyrivel
             bBrw.Show();
             bBrw.Visible = false;
 
-            System.Windows.Forms.HtmlElementCollection hInputList;
+            HtmlElementCollection hInputList;
             bool bRet;
             var wbBrw = bBrw.Browser;
             g_cBrwCtl.SetBrowser = wbBrw;
@@ -607,7 +604,7 @@ namespace AucRecycleCyrivel
             {
                 MessageBox.Show(ClsCONST.ERRMSG_DATAGET);
             }
-            foreach (System.Windows.Forms.HtmlElement ie in hInputList)
+            foreach (HtmlElement ie in hInputList)
             {
                 strName = ie.GetAttribute("type");
                 if (strName == "checkbox")
@@ -626,7 +623,6 @@ namespace AucRecycleCyrivel
                     }
                 }
             }
-            wbBrw = null;
             bBrw.Close();
             bBrw.Dispose();
             // iNumCnt starts at 1 and is incremented only after a row is added, so 1 here means
@@ -681,7 +677,7 @@ namespace AucRecycleCyrivel
         /// 右クリックボタンの終了日
         /// </summary>
         /// <param name="Tc"></param>
-        private void AddComboItemDate(ref System.Windows.Forms.ToolStripComboBox Tc)
+        private void AddComboItemDate(ref ToolStripComboBox Tc)
         {
             Tc.Items.Clear();
             Tc.Items.Add("3日後");
@@ -730,7 +726,7 @@ namespace AucRecycleCyrivel
         /// 右クリックボタンの終了時間帯
         /// </summary>
         /// <param name="Tc"></param>
-        private void AddComboItemTime(ref System.Windows.Forms.ToolStripComboBox Tc)
+        private void AddComboItemTime(ref ToolStripComboBox Tc)
         {
             Tc.Items.Clear();
             Tc.Items.Add("0時～1時");
@@ -779,7 +775,7 @@ namespace AucRecycleCyrivel
         /// 右クリックボタンの値下げ額
         /// </summary>
         /// <param name="Tc"></param>
-        private void AddComboDiscount(ref System.Windows.Forms.ToolStripComboBox Tc)
+        private void AddComboDiscount(ref ToolStripComboBox Tc)
         {
             Tc.Items.Clear();
             Tc.Items.Add("5%");
@@ -807,7 +803,7 @@ namespace AucRecycleCyrivel
         /// 右クリックボタンの値下げ回数
         /// </summary>
         /// <param name="Tc"></param>
-        private void AddComboRetry(ref System.Windows.Forms.ToolStripComboBox Tc)
+        private void AddComboRetry(ref ToolStripComboBox Tc)
         {
             Tc.Items.Clear();
             Tc.Items.Add("0回");
@@ -822,7 +818,7 @@ namespace AucRecycleCyrivel
         /// 右クリックボタンのモバペイ専用か
         /// </summary>
         /// <param name="Tm"></param>
-        private void AddComboCyrivel(ref System.Windows.Forms.ToolStripComboBox Tm)
+        private void AddComboCyrivel(ref ToolStripComboBox Tm)
         {
             Tm.Items.Clear();
             Tm.Items.Add("モバペイ支払いにする");
@@ -1063,7 +1059,7 @@ namespace AucRecycleCyrivel
                 {
                     var tmp = tStripDiscountText.Text;//描き換えられていない時に0とする
                     // "10%" is trimmed to 10. If the text does not parse, TryParse stores 0.
-                    int.TryParse(tmp.Trim(new char[] { Convert.ToChar("%") }), out iDisCn);
+                    int.TryParse(tmp.Trim(new char[] { '%' }), out iDisCn);
                     dbVR.Cells["ColDiscount"].Value = iDisCn;
                 }
             }
@@ -1083,7 +1079,7 @@ namespace AucRecycleCyrivel
                 {
                     var tmp = tStripRetryText.Text;
                     // "3回" is trimmed to 3, and text that does not parse becomes 0.
-                    int.TryParse(tmp.Trim(new char[] { Convert.ToChar("回") }), out iDisCn);
+                    int.TryParse(tmp.Trim(new char[] { '回' }), out iDisCn);
                     dbVR.Cells["ColRetry"].Value = iDisCn;
                 }
             }
@@ -1096,7 +1092,7 @@ namespace AucRecycleCyrivel
         private void tStripUseDiscountOK_Click(object sender, EventArgs e)
         {
             int iCount = dbvItmList.Rows.Count;
-            DataGridViewCheckBoxCell Tmp = new DataGridViewCheckBoxCell();
+            DataGridViewCheckBoxCell Tmp;
             DataGridViewRow dbVR;
             for (int i = 0; i < iCount; i++)
             {
@@ -1122,7 +1118,7 @@ namespace AucRecycleCyrivel
         private void tStripCyrivelOK_Click(object sender, EventArgs e)
         {
             int iCount = dbvItmList.Rows.Count;
-            DataGridViewCheckBoxCell Tmp = new DataGridViewCheckBoxCell();
+            DataGridViewCheckBoxCell Tmp;
             DataGridViewRow dbVR;
             for (int i = 0; i < iCount; i++)
             {
@@ -1154,13 +1150,13 @@ namespace AucRecycleCyrivel
             {
 
                 case iColPrice:
-                    tx = ((DataGridViewTextBoxCell)dbvItmList.Rows[e.RowIndex].Cells[e.ColumnIndex]);
+                    tx = (DataGridViewTextBoxCell)dbvItmList.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     // The price cell may not be empty; if it holds anything that is not an
                     // unsigned integer, it reverts to the value saved in CellBeginEdit.
                     g_bKakutei = ChangeMoneyText(tx, ref g_tStripPriceTxt, false);
                     break;
                 case iColJustSell:
-                    tx = ((DataGridViewTextBoxCell)dbvItmList.Rows[e.RowIndex].Cells[e.ColumnIndex]);
+                    tx = (DataGridViewTextBoxCell)dbvItmList.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     // The buy-now cell may be left empty, which stands for no buy-now price.
                     g_bKakutei = ChangeMoneyText(tx, ref g_tStripPriceTxt, true);
                     break;
@@ -1193,7 +1189,7 @@ namespace AucRecycleCyrivel
         /// <param name="tBox">TextBoxコントロール</param>
         /// <param name="strMoneyTxt">チェックをして問題なかった時の文字列</param>
         /// <param name="bSpace">空白があったら良いかどうか（falseの場合空白もダメ）</param>
-        private bool ChangeMoneyText(System.Windows.Forms.TextBox tBox, ref string strMoneyTxt, bool bSpace)
+        private bool ChangeMoneyText(TextBox tBox, ref string strMoneyTxt, bool bSpace)
         {
             uint iTmp;
             string strTmp = tBox.Text;

@@ -62,15 +62,10 @@ namespace BrowserControl
             HtmlElementCollection Elements = htmlDoc.GetElementsByTagName("select").GetElementsByName(strName)[0].GetElementsByTagName("option");
             foreach (HtmlElement element in Elements)
             {
-                int count = Elements.Count;
-                for (int i = 0; i < count; i++)
+                bool bSelected = bool.Parse(element.GetAttribute("selected"));
+                if (bSelected)
                 {
-                    bool bSelected = bool.Parse(element.GetAttribute("selected"));
-                    if (bSelected)
-                    {
-                        string selValue = element.GetAttribute("value");
-                        return selValue;
-                    }
+                    return element.GetAttribute("value");
                 }
             }
             return "";

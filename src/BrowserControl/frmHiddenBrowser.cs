@@ -9,8 +9,8 @@ namespace BrowserControl
         /// Until Load runs, this returns a separate WebBrowser that is not on the form; only after
         /// Load does it return the docked GWebData.
         /// </summary>
-        public System.Windows.Forms.WebBrowser Browser { get { return this.g_wbBrowser; } set { this.g_wbBrowser = value; } }
-        private System.Windows.Forms.WebBrowser g_wbBrowser = new System.Windows.Forms.WebBrowser();
+        public WebBrowser Browser { get { return this.g_wbBrowser; } set { this.g_wbBrowser = value; } }
+        private WebBrowser g_wbBrowser = new WebBrowser();
         public frmHiddenBrowser()
         {
             InitializeComponent();
