@@ -104,7 +104,7 @@ namespace AucRecycleCyrivel
         /// <summary>
         /// モバペイのname
         /// </summary>
-        public const string NAME_MOBE = "t2";
+        public const string NAME_MOBA = "t2";
 
         /// <summary>
         /// 商品内容確認のボタンのname

@@ -302,7 +302,7 @@ namespace AucRecycleCyrivel
 
             //モバペイ専用か
             bFlg = (bool)dbvR.Cells[iColMoba].Value;
-            sRetStr = ClsMakeJavaScript.CheckOnOffFromName(bFlg, ClsCONST.NAME_MOBE);
+            sRetStr = ClsMakeJavaScript.CheckOnOffFromName(bFlg, ClsCONST.NAME_MOBA);
             wbBrw.Navigate(sRetStr);
             ClsMakeJavaScript.ClickFromName(ClsCONST.NAME_GO_CLICK);
             bFlg = AddIDSubmit(ClsCONST.NAME_GO_CLICK, ref wbBrw);
@@ -465,7 +465,7 @@ namespace AucRecycleCyrivel
             int.TryParse(strRet, out TmpData.iRetry);
 
             //モバペイのみか
-            HtmlEle = HtmlData.GetElementsByTagName("input").GetElementsByName(ClsCONST.NAME_MOBE)[0];
+            HtmlEle = HtmlData.GetElementsByTagName("input").GetElementsByName(ClsCONST.NAME_MOBA)[0];
             // bool.Parse accepts only "True" or "False" in any case. Any other attribute text
             // throws.
             TmpData.bMoba = bool.Parse(HtmlEle.GetAttribute("checked"));
